@@ -5,8 +5,6 @@ using Microsoft.Phone.Controls;
 using System.Runtime.InteropServices ;
 using Microsoft.Phone.InteropServices;
 
-using System.Text;
-
 using HTC.Shell.Registry ;
 
 namespace DFRouter
@@ -131,7 +129,6 @@ namespace DFRouter
             {				    
                 Keyfirst = fullPath.Substring(0, istart);
                 Keysecond = fullPath.Substring(istart + 1);    
-                fullPath.Substring(0 , fullPath.LastIndexOf("\\"));
             }
             HTCRegistry  RegFile = new HTCRegistry("ConnectionSetup");
 
@@ -147,7 +144,6 @@ namespace DFRouter
             {
                 hkFolder = HTCRegistry.E_HKEY.CURRENT_USER;
             }			
-            StringBuilder fData = new StringBuilder ();
 
             if (valueType == "integer")
             {
