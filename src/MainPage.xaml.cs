@@ -34,8 +34,8 @@ namespace DFRouter
                 // created.
                 ComBridge.RegisterComDll("COM_USBModeSwitch.dll", new Guid("48CC564F-6FA3-49A7-9999-F353CB126433"));
 
-                HTUDriver HTUDriver = new HTUDriver();
-                IHTUDriver ihTUDriver = (IHTUDriver)HTUDriver;
+                HTUDriver htuDriver = new HTUDriver();
+                IHTUDriver ihTUDriver = (IHTUDriver)htuDriver;
 
                 ihTUDriver.myIOCTL_GetHTCCertificate(ref iRetStatus );
             }
@@ -93,8 +93,7 @@ namespace DFRouter
 
         private void button5_Click(object sender, RoutedEventArgs e)
         {
-            // Raw value 2 matches Mode.USB_DRIVER_MASS_STORAGE, not USB_SERIALMODE.
-            ChangeModeInt(2 );
+            ChangeModeInt((uint)Mode.USB_DRIVER_MASS_STORAGE);
         }
 
         private void button3_Click(object sender, RoutedEventArgs e)
